@@ -1,0 +1,28 @@
+using System;
+using mxdev_csif;
+
+
+
+namespace WatchDog
+{
+    class Program
+    {
+        static void Main(string[] args)
+        {
+            IntPtr fd;
+            UInt64 wdgtout = 10;    //10(S)
+
+            fd = mxdev_csif.mxdev.mxwdg_open(wdgtout);
+            while (true)
+            {
+                Console.WriteLine("Press \"ENTER\" in 10 seconds");
+                Console.WriteLine("'q' to exit");
+                // 113 is ASCII 'q'; Read returns one buffered character per call, so each
+                // character refreshes once.
+                if (113 == Console.Read()) break;
+                mxdev_csif.mxdev.mxwdg_refresh(fd);
+            }
+            mxdev.mxwdg_close(fd);
+        }
+    }
+}
