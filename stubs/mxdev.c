@@ -19,33 +19,8 @@ static int gpio_data[PORTS];
 static void *handle_open(void) { return calloc(1, 1); }
 static void handle_close(void *fd) { free(fd); }
 
-/* Digital I/O */
-void *mxdgio_open(void) { return handle_open(); }
-void mxdgio_close(void *fd) { handle_close(fd); }
-
-int mxdgio_set_output_signal(void *fd, unsigned int port_no, int data)
-{
-    if (port_no >= PORTS || (data != 0 && data != 1))
-        return -1;
-    dgio_out[port_no] = data;
-    return 0;
-}
-
-int mxdgio_set_output_signal_high(void *fd, unsigned int port_no) { return mxdgio_set_output_signal(fd, port_no, 1); }
-int mxdgio_set_output_signal_low(void *fd, unsigned int port_no) { return mxdgio_set_output_signal(fd, port_no, 0); }
-
-int mxdgio_get_output_signal(void *fd, int port_no)
-{
-    return port_no < 0 || port_no >= PORTS ? -1 : dgio_out[port_no];
-}
-
-int mxdgio_get_input_signal(void *fd, int port_no) { return mxdgio_get_output_signal(fd, port_no); }
-
-/* GPIO */
-void *mxgpio_open(void) { return handle_open(); }
-void mxgpio_close(void *fd) { handle_close(fd); }
-
-static int gpio_set(int *table, unsigned int port_no, int value)
+/* Digital I/O and GPIO: ports and pins 0 to 3, each holding 0 or 1 */
+static int store_bit(int *table, unsigned int port_no, int value)
 {
     if (port_no >= PORTS || (value != 0 && value != 1))
         return -1;
@@ -53,10 +28,26 @@ static int gpio_set(int *table, unsigned int port_no, int value)
     return 0;
 }
 
-int mxgpio_set_mode(void *fd, unsigned int port_no, int mode) { return gpio_set(gpio_mode, port_no, mode); }
-int mxgpio_set_data(void *fd, unsigned int port_no, int data) { return gpio_set(gpio_data, port_no, data); }
-int mxgpio_get_mode(void *fd, unsigned int port_no) { return port_no >= PORTS ? -1 : gpio_mode[port_no]; }
-int mxgpio_get_data(void *fd, unsigned int port_no) { return port_no >= PORTS ? -1 : gpio_data[port_no]; }
+/* A negative int port turns into a large unsigned one, so it is refused too. */
+static int read_bit(const int *table, unsigned int port_no)
+{
+    return port_no >= PORTS ? -1 : table[port_no];
+}
+
+void *mxdgio_open(void) { return handle_open(); }
+void mxdgio_close(void *fd) { handle_close(fd); }
+int mxdgio_set_output_signal(void *fd, unsigned int port_no, int data) { return store_bit(dgio_out, port_no, data); }
+int mxdgio_set_output_signal_high(void *fd, unsigned int port_no) { return store_bit(dgio_out, port_no, 1); }
+int mxdgio_set_output_signal_low(void *fd, unsigned int port_no) { return store_bit(dgio_out, port_no, 0); }
+int mxdgio_get_output_signal(void *fd, int port_no) { return read_bit(dgio_out, port_no); }
+int mxdgio_get_input_signal(void *fd, int port_no) { return read_bit(dgio_out, port_no); }
+
+void *mxgpio_open(void) { return handle_open(); }
+void mxgpio_close(void *fd) { handle_close(fd); }
+int mxgpio_set_mode(void *fd, unsigned int port_no, int mode) { return store_bit(gpio_mode, port_no, mode); }
+int mxgpio_set_data(void *fd, unsigned int port_no, int data) { return store_bit(gpio_data, port_no, data); }
+int mxgpio_get_mode(void *fd, unsigned int port_no) { return read_bit(gpio_mode, port_no); }
+int mxgpio_get_data(void *fd, unsigned int port_no) { return read_bit(gpio_data, port_no); }
 
 /* Serial interface: modes 0 RS232, 1 RS485 2 wires, 2 RS422, 3 RS485 4 wires */
 void *mxsp_open(void) { return handle_open(); }
