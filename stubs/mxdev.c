@@ -95,7 +95,7 @@ static void *wdg_watch(void *arg)
     return arg;
 }
 
-void *mxwdg_open(unsigned long time)
+void *mxwdg_open(unsigned int time)
 {
     pthread_mutex_lock(&wdg_lock);
     wdg_seconds = time;

@@ -10,7 +10,7 @@ namespace WatchDog
         static void Main(string[] args)
         {
             IntPtr fd;
-            UInt64 wdgtout = 10;    //10(S)
+            UInt32 wdgtout = 10;    //10(S)
 
             fd = mxdev_csif.mxdev.mxwdg_open(wdgtout);
             while (true)

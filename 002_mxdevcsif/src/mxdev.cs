@@ -147,7 +147,7 @@ namespace mxdev_csif
         /// Return Type: FILE*
         ///time: ULONG->unsigned int
         [System.Runtime.InteropServices.DllImportAttribute("mxdev.dll", CharSet=System.Runtime.InteropServices.CharSet.Auto, SetLastError=true, EntryPoint="mxwdg_open")]
-        public static extern System.IntPtr mxwdg_open ( ulong time);
+        public static extern System.IntPtr mxwdg_open ( uint time);
 
         /// Return Type: int
         ///fd: FILE*
