@@ -41,9 +41,9 @@ namespace SerialInterface
                             ret = mxdev.mxsp_get_interface(handle, tmp_port);
                             if (ret < 0)
                                 break;
-                            // A non-negative return is used directly as an index, so a value of 4
-                            // or more would throw IndexOutOfRangeException.
-                            Console.WriteLine("COM{0} = {1}", tmp_port, ifmode[ret]);
+                            // A non-negative return is the index of its mode; 4 (SIF_MODE_UNKNOWN)
+                            // or more has no entry and shows as Unknown.
+                            Console.WriteLine("COM{0} = {1}", tmp_port, ret < ifmode.Length ? ifmode[ret] : "Unknown");
                             tmp_port++;
                         }
                         mxdev.mxsp_close(handle);
