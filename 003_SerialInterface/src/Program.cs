@@ -27,6 +27,7 @@ namespace SerialInterface
                 {
                     #region [Exit Program]
                     case "0":
+                    case null:  // end of standard input
                         exit_flag = true;
                         break;
                     #endregion
@@ -54,7 +55,7 @@ namespace SerialInterface
                         Console.WriteLine("Input the Port Number (Start from 1): ");
                         try
                         {
-                            port = Convert.ToInt32(Console.ReadLine());
+                            port = int.Parse(Console.ReadLine());
                         }
                         catch
                         {
@@ -70,7 +71,7 @@ namespace SerialInterface
                         {
                             // The mode is not range-checked here; any integer is passed on and
                             // only the library's result decides success.
-                            mode = Convert.ToInt32(Console.ReadLine());
+                            mode = int.Parse(Console.ReadLine());
                         }
                         catch
                         {
